@@ -1,0 +1,24 @@
+using UnityEngine;
+	
+public class GameOver : MonoBehaviour {
+	// Use this for initialization
+	public virtual new void Start () {
+		string new_score = (("") + (PlayerPrefs.GetInt("Score")));
+
+		GameObject scoreGameObject = GameObject.Find ("Score");
+		((exSpriteFont)scoreGameObject.GetComponent(typeof(exSpriteFont))).text = new_score;
+
+		string result = HighScoreLib.NewRecordText(new_score, 5);
+		
+		if(result != ""){
+			((exSpriteFont)GameObject.Find("NewRecord").GetComponent(typeof(exSpriteFont))).text = ("ランキング " + (result)) + "位";
+		}
+	}
+	
+	// Update is called once per frame
+	public virtual new void Update () {
+	}
+
+	public virtual void Main () {
+	}
+}

@@ -1,0 +1,34 @@
+using System;
+using UnityEngine;
+
+public class HighScore : MonoBehaviour {
+	// Use this for initialization
+	public virtual new void Start () {
+		var scoreSize = 5;
+		var highScore = new string[scoreSize];
+		var keyName = "HighScores";
+		GameObject scoreNum = null;
+		
+		if(PlayerPrefs.HasKey(keyName)){
+			highScore = PlayerPrefs.GetString(keyName).Split("|"[0]);
+		}else{
+			for(var i = 0; i < scoreSize; i++){
+				highScore[i] = "0";
+			}
+		}
+
+		for(var c = 1; c <= scoreSize; c++){
+			scoreNum = GameObject.Find("ScoreNum" + c);
+
+			((exSpriteFont)scoreNum.GetComponent(typeof(exSpriteFont))).text = (("") + (Convert.ToInt32(highScore[c - 1])));;
+		}
+	}
+	
+	// Update is called once per frame
+	public virtual new void Update () {
+	}
+	
+	public virtual void Main () {
+	
+	}
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class Knife : MonoBehaviour {
+	// Use this for initialization
+	public virtual new void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	public virtual new void Update () {
+		if(!GameController.pause){
+			transform.Rotate(new Vector3(0, 0, Time.deltaTime * 50));
+		}			
+	}
+	
+	public virtual void Main () {
+	
+	}
+}
