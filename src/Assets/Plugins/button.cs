@@ -7,13 +7,13 @@ public class Button : MonoBehaviour {
 	GameObject button_sound_offGameObject;
 
 	// Use this for initialization
-	public virtual new void Start () {
+	public virtual void Start () {
 		button_sound_onGameObject = GameObject.Find("button_sound_on");
 		button_sound_offGameObject = GameObject.Find("button_sound_off");
 	}
 	
 	// Update is called once per frame
-	public virtual new void Update () {
+	public virtual void Update () {
 		if(Input.GetMouseButtonDown(0)){ 
 			Ray ray = new Ray();
 			RaycastHit hit = new RaycastHit();

@@ -53,12 +53,12 @@ public class GameController : MonoBehaviour {
 	}
 
 	// Use this for initialization
-	public virtual new void Start () {
+	public virtual void Start () {
 		
 	}
 	
 	// Update is called once per frame
-	public virtual new void Update () {
+	public virtual void Update () {
 
 		//クリック操作
 		if(Input.GetMouseButtonDown(0)){ 

@@ -2,7 +2,7 @@ using UnityEngine;
 	
 public class GameOver : MonoBehaviour {
 	// Use this for initialization
-	public virtual new void Start () {
+	public virtual void Start () {
 		string new_score = (("") + (PlayerPrefs.GetInt("Score")));
 
 		GameObject scoreGameObject = GameObject.Find ("Score");
@@ -16,7 +16,7 @@ public class GameOver : MonoBehaviour {
 	}
 	
 	// Update is called once per frame
-	public virtual new void Update () {
+	public virtual void Update () {
 	}
 
 	public virtual void Main () {

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class HighScore : MonoBehaviour {
 	// Use this for initialization
-	public virtual new void Start () {
+	public virtual void Start () {
 		var scoreSize = 5;
 		var highScore = new string[scoreSize];
 		var keyName = "HighScores";
@@ -25,7 +25,7 @@ public class HighScore : MonoBehaviour {
 	}
 	
 	// Update is called once per frame
-	public virtual new void Update () {
+	public virtual void Update () {
 	}
 	
 	public virtual void Main () {

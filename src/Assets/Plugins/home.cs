@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Home : MonoBehaviour {
 	// Use this for initialization
-	public virtual new void Start () {
+	public virtual void Start () {
 		string adID = "YOUR_ADMOB_AD_UNIT_ID";
 		GoogleMobileAds.Api.BannerView banner = new GoogleMobileAds.Api.BannerView(adID, GoogleMobileAds.Api.AdSize.SmartBanner, GoogleMobileAds.Api.AdPosition.Top);
 		GoogleMobileAds.Api.AdRequest request =  new GoogleMobileAds.Api.AdRequest.Builder().Build();
@@ -10,7 +10,7 @@ public class Home : MonoBehaviour {
 	}
 	
 	// Update is called once per frame
-	public virtual new void Update () {
+	public virtual void Update () {
 		
 	}
 	

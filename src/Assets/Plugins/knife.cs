@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class Knife : MonoBehaviour {
 	// Use this for initialization
-	public virtual new void Start () {
+	public virtual void Start () {
 		
 	}
 	
 	// Update is called once per frame
-	public virtual new void Update () {
+	public virtual void Update () {
 		if(!GameController.pause){
 			transform.Rotate(new Vector3(0, 0, Time.deltaTime * 50));
 		}			
