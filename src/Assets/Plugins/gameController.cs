@@ -114,7 +114,7 @@ public class GameController : MonoBehaviour {
 				Instantiate(knifeGameObject, position, Quaternion.identity);
 
 				score++;
-				((exSpriteFont)scoreGameObject.GetComponent(typeof(exSpriteFont))).text = (("") + (score));
+				((exSpriteFont)scoreGameObject.GetComponent(typeof(exSpriteFont))).text = score.ToString();
 			}
 		}
 		
@@ -128,7 +128,7 @@ public class GameController : MonoBehaviour {
 	}
 
 	public virtual IEnumerator GameOver(GameObject go) {
-		iTween.ScaleTo(go, iTween.Hash("scale", new Vector3(0, 0, 0), "time", 0.2f, "delay", (float)0));
+		iTween.ScaleTo(go, iTween.Hash("scale", new Vector3(0, 0, 0), "time", 0.2f, "delay", 0f));
 		iTween.ScaleTo(go, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0.2f, "delay", 0.2f));
 		iTween.ScaleTo(go, iTween.Hash("scale", new Vector3(0, 0, 0), "time", 0.2f, "delay", 0.4f));
 		iTween.ScaleTo(go, iTween.Hash("scale", new Vector3(1, 1, 1), "time", 0.2f, "delay", 0.6f));
@@ -139,7 +139,7 @@ public class GameController : MonoBehaviour {
 		
 		PlayerPrefs.SetInt("Score", score);		
 		
-		HighScoreLib.SaveHighScore((("") + (score)),5);
+		HighScoreLib.SaveHighScore(score.ToString(), 5);
 		Application.LoadLevel("GameOver");
 	}
 	

@@ -10,7 +10,7 @@ public class HighScore : MonoBehaviour {
 		GameObject scoreNum = null;
 		
 		if(PlayerPrefs.HasKey(keyName)){
-			highScore = PlayerPrefs.GetString(keyName).Split("|"[0]);
+			highScore = PlayerPrefs.GetString(keyName).Split('|');
 		}else{
 			for(var i = 0; i < scoreSize; i++){
 				highScore[i] = "0";
@@ -20,7 +20,7 @@ public class HighScore : MonoBehaviour {
 		for(var c = 1; c <= scoreSize; c++){
 			scoreNum = GameObject.Find("ScoreNum" + c);
 
-			((exSpriteFont)scoreNum.GetComponent(typeof(exSpriteFont))).text = (("") + (Convert.ToInt32(highScore[c - 1])));;
+			((exSpriteFont)scoreNum.GetComponent(typeof(exSpriteFont))).text = Convert.ToInt32(highScore[c - 1]).ToString();
 		}
 	}
 	

@@ -12,7 +12,7 @@ public class HighScoreLib : MonoBehaviour {
 		
 		// スコアの取得
 		if(PlayerPrefs.HasKey(keyName)){
-			temp_score = PlayerPrefs.GetString(keyName).Split("|"[0]);
+			temp_score = PlayerPrefs.GetString(keyName).Split('|');
 		}else{
 			for(int i = 0; i < highScoreSize; i++){
 				temp_score[i] = "0";
@@ -52,7 +52,7 @@ public class HighScoreLib : MonoBehaviour {
 		
 		// スコアの取得
 		if(PlayerPrefs.HasKey(keyName)){
-			temp_score = new List<string>(PlayerPrefs.GetString(keyName).Split("|"[0]));
+			temp_score = new List<string>(PlayerPrefs.GetString(keyName).Split('|'));
 		}else{
 			for(int i = 0; i < highScoreSize; i++){
 				temp_score[i] = "00000000";
