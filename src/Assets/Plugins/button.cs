@@ -15,9 +15,8 @@ public class Button : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void Update () {
 		if(Input.GetMouseButtonDown(0)){ 
-			Ray ray = new Ray();
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit = new RaycastHit();
-			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			
 			if(Physics.Raycast(ray, out hit, 10000)){
 				string gameobject_name = hit.collider.gameObject.name;
@@ -53,10 +52,8 @@ public class Button : MonoBehaviour {
 					temp_positionA.x = x;
 					GameController.button_sound_offGameObject.transform.position = temp_positionA;
 					
-					int temp_sound = 400;
-					
 					Vector3 temp_positionB = GameController.button_sound_onGameObject.transform.position;
-					temp_positionB.x = temp_sound;
+					temp_positionB.x = 400;
 					GameController.button_sound_onGameObject.transform.position = temp_positionB;
 					
 					GameController.sound = 0;
@@ -69,10 +66,8 @@ public class Button : MonoBehaviour {
 					temp_positionA.x = x;
 					GameController.button_sound_onGameObject.transform.position = temp_positionA;
 
-					int temp_sound = 400;
-					
 					Vector3 temp_positionB = GameController.button_sound_offGameObject.transform.position;
-					temp_positionB.x = temp_sound;
+					temp_positionB.x = 400;
 					GameController.button_sound_offGameObject.transform.position = temp_positionB;
 					
 					GameController.sound = 1;

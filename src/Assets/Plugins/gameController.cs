@@ -44,10 +44,8 @@ public class GameController : MonoBehaviour {
 			temp_positionA.x = x;
 			button_sound_offGameObject.transform.position = temp_positionA;
 			
-			int temp_sound = 400;
-			
 			Vector3 temp_positionB = button_sound_onGameObject.transform.position;
-			temp_positionB.x = temp_sound;
+			temp_positionB.x = 400;
 			button_sound_onGameObject.transform.position = temp_positionB;
 		}
 	}
@@ -62,9 +60,8 @@ public class GameController : MonoBehaviour {
 
 		//クリック操作
 		if(Input.GetMouseButtonDown(0)){ 
-			Ray ray = new Ray();
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit = new RaycastHit();
-			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			if(Physics.Raycast(ray, out hit, 10000)){
 
 				if("button_pause" == hit.collider.gameObject.name){
